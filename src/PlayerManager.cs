@@ -138,10 +138,8 @@ public class PlayerManager : MonoBehaviour
         }
         if (other.tag == "Coin") {
             AudioSource.PlayClipAtPoint(CoinSound, Camera.main.transform.position, 0.2f);
-            // Double-coin mode adds three coins per pickup even though the flag's name says
-            // double.
+            // Double-coin mode adds two coins per pickup.
             if(DoubleCoin == true) {
-                GetComponent<Coin>().coins += 1;
                 GetComponent<Coin>().coins += 1;
                 GetComponent<Coin>().coins += 1;
                 GetComponent<Coin>().coinText.text = GetComponent<Coin>().coins.ToString();
