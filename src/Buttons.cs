@@ -5,6 +5,7 @@ public class Buttons : MonoBehaviour
 {
     public string scene;
     public GameObject canvasShop;
+    public GameObject canvasOption;
     public GameObject canvasMenu;
 
 
@@ -59,7 +60,8 @@ public class Buttons : MonoBehaviour
     }
     public void Option()
     {
-
+        canvasOption.SetActive(true);
+        canvasMenu.SetActive(false);
     }
     public void Shop()
     {

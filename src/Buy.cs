@@ -71,6 +71,16 @@ public class Buy : MonoBehaviour
 
     public void BuyDoubleCoins()
     {
+        // Double coins are bought for 50 coins, not again while they are on.
+        if (player.GetComponent<Coin>().coins >= 50 && player.GetComponent<PlayerManager>().DoubleCoin == false)
+        {
+            player.GetComponent<PlayerManager>().DoubleCoin = true;
 
+            player.GetComponent<Coin>().coins -= 50;
+        }
+        else
+        {
+            Debug.Log("Fondos Insuficiente");
+        }
     }
 }
