@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// One level built in code from the game's classes, as the editor's scene would hold it, and the
-/// engine's part of running it: frames, landing on the ground and touches.
+/// engine's part of running it: frames, landing on the ground, walls and touches.
 /// </summary>
 public class Level
 {
@@ -67,7 +67,7 @@ public class Level
         bullet.AddComponent<AudioSource>();
         Lanzamiento shot = bullet.AddComponent<Lanzamiento>();
         shot.bulletSpeed = 8;
-        shot.bulletLife = 1;
+        shot.bulletLife = 1.5f;
         shot.damageRef = 1;
         shot.Explosion = explosion;
 
@@ -107,7 +107,7 @@ public class Level
 
         GameObject squash = Engine.Prefab("EnemyDeath");
         squash.AddComponent<MonsterDeath>().time = 0.5f;
-        enemy = Make("Walker", "Enemy", 12, 0.5f);
+        enemy = Make("Walker", "Enemy", 13, 0.5f);
         enemy.GetComponent<BoxCollider2D>().isTrigger = true;
         enemy.AddComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezePositionY;
         enemy.AddComponent<EnemyManager>().DamageMon = 1;
@@ -125,6 +125,16 @@ public class Level
         if (!player)
         {
             return;
+        }
+        if (enemy)
+        {
+            // Walls at x 10 and 16 stop the walker, as solid colliders would.
+            Rigidbody2D walker = enemy.GetComponent<Rigidbody2D>();
+            float x = enemy.transform.position.x;
+            if ((x < 10.5f && walker.velocity.x < 0) || (x > 15.5f && walker.velocity.x > 0))
+            {
+                walker.velocity = new Vector2(0, walker.velocity.y);
+            }
         }
         Rigidbody2D body = player.GetComponent<Rigidbody2D>();
         bool onGround = player.transform.position.y <= 0.5f && body.velocity.y <= 0;

@@ -56,11 +56,11 @@ public static class Program
         GameObject shot = GameObject.FindGameObjectWithTag("Bullet");
         System.Console.WriteLine("the bullet flies at " + shot.transform.position + ", spun " + shot.transform.rotation.eulerAngles.z + " degrees");
         level.Run(1.2f);
-        System.Console.WriteLine("bullets left in the air: " + GameObject.FindGameObjectsWithTag("Bullet").Length);
+        System.Console.WriteLine(shot && !shot.GetComponent<SpriteRenderer>().enabled ? "the bullet burst on the walker, now at " + level.enemy.transform.position : "the bullet missed: it is at " + (shot ? shot.transform.position.ToString() : "gone") + ", the walker at " + level.enemy.transform.position);
 
         // Runs at the walker, jumps when close and steers onto it from above.
         Hold(level.right, 0.02f);
-        while (level.enemy && level.enemy.transform.position.x - level.player.transform.position.x > 1.5f)
+        while (level.enemy && level.enemy.transform.position.x - level.player.transform.position.x > 3f)
         {
             Hold(level.right, 0.02f);
         }

@@ -36,21 +36,25 @@ namespace UnityEngine
             set { bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
         }
 
+        Vector2 force;
+
         /// <summary>
-        /// A continuous force on a body of mass 1, over the current step.
+        /// A continuous force on a body of mass 1, applied in the next physics step.
         /// </summary>
         public void AddForce(Vector2 force)
         {
-            velocity = new Vector2(velocity.x + force.x * Time.deltaTime, velocity.y + force.y * Time.deltaTime);
+            this.force = new Vector2(this.force.x + force.x, this.force.y + force.y);
         }
 
         internal void Step(float dt)
         {
             if (bodyType != RigidbodyType2D.Dynamic)
             {
+                force = new Vector2(0, 0);
                 return;
             }
-            velocity.y += Physics2D.gravity.y * gravityScale * dt;
+            velocity = new Vector2(velocity.x + force.x * dt, velocity.y + (force.y + Physics2D.gravity.y * gravityScale) * dt);
+            force = new Vector2(0, 0);
             if ((constraints & RigidbodyConstraints2D.FreezePositionY) != 0)
             {
                 velocity.y = 0;

@@ -47,7 +47,7 @@ public class PlayerJobsTests : GameTest
         Assert.False(bullet.GetComponent<SpriteRenderer>().enabled);
         Assert.False(bullet.GetComponent<BoxCollider2D>().enabled);
         Assert.NotNull(Object.FindObjectOfType<Timer>());
-        Engine.Run(0.7f);
+        Engine.Run(1.2f);
         Assert.False(bullet);
     }
 
