@@ -27,11 +27,48 @@ public abstract class GameTest
         return Level.Make(name, tag, x, y);
     }
 
+    /// <summary>
+    /// A prefab tagged with its name, so that Count finds its copies.
+    /// </summary>
     protected static GameObject Prefab(string name)
     {
         var prefab = Engine.Prefab(name);
+        prefab.tag = name;
         prefab.AddComponent<BoxCollider2D>();
         return prefab;
+    }
+
+    /// <summary>
+    /// An enemy as the scenes hold one: a kinematic body, which stays where it is, animator,
+    /// sprite, sound and one point of contact damage.
+    /// </summary>
+    protected static T Enemy<T>(float x, float y = 0.5f) where T : Component, new()
+    {
+        GameObject enemy = Make(typeof(T).Name, "Enemy", x, y);
+        enemy.AddComponent<Rigidbody2D>().isKinematic = true;
+        enemy.AddComponent<Animator>();
+        enemy.AddComponent<SpriteRenderer>();
+        enemy.AddComponent<AudioSource>();
+        enemy.AddComponent<EnemyManager>().DamageMon = 1;
+        return enemy.AddComponent<T>();
+    }
+
+    /// <summary>
+    /// A bullet of the given damage hits the target.
+    /// </summary>
+    protected static void Shoot(Component target, int damage = 1)
+    {
+        Lanzamiento.damage = damage;
+        Engine.Trigger(Make("Shot", "Bullet"), target.gameObject);
+    }
+
+    /// <summary>
+    /// The player's horizontal velocity: below zero after a knockback from its right.
+    /// </summary>
+    protected float Push
+    {
+        get { return player.GetComponent<Rigidbody2D>().velocity.x; }
+        set { player.GetComponent<Rigidbody2D>().velocity = new Vector2(value, 0); }
     }
 
     /// <summary>
