@@ -34,7 +34,6 @@ public class CicloScript : MonoBehaviour
         player = GameObject.FindGameObjectWithTag("Player"); //Busca al objeto Player
         anim = GetComponent<Animator>();
         scoreManager = FindObjectOfType<Coin>();
-        enemyAtack = false;
         rb = GetComponent<Rigidbody2D>();
     }
 

@@ -9,6 +9,7 @@ public class EnemyJobsTests : GameTest
     public EnemyJobsTests()
     {
         player.GetComponent<Rigidbody2D>().gravityScale = 0;
+        Push = 0;
     }
 
     [Fact]
