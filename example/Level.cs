@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
@@ -166,6 +167,16 @@ public class Level
                 touching.Remove((a, b));
             }
         }
+    }
+
+    /// <summary>
+    /// Holds an on-screen button down for a span, as a finger would.
+    /// </summary>
+    public void Hold(ElementoInteractivo button, float seconds)
+    {
+        button.OnPointerDown(new PointerEventData());
+        Run(seconds);
+        button.OnPointerUp(new PointerEventData());
     }
 
     public void Run(float seconds)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.EventSystems;
 
 /// <summary>
 /// Plays the level as a player would, with the on-screen buttons, and prints what the game
@@ -17,13 +16,6 @@ public static class Program
             + "  HUD [" + level.coinText.text + " | " + level.ammoText.text + " | " + level.lifeText.text + " | " + level.scoreText.text + "]");
     }
 
-    static void Hold(ElementoInteractivo button, float seconds)
-    {
-        button?.OnPointerDown(new PointerEventData());
-        level.Run(seconds);
-        button?.OnPointerUp(new PointerEventData());
-    }
-
     public static void Main()
     {
         Engine.Reset("Level1");
@@ -31,7 +23,7 @@ public static class Program
         level.Run(0.1f);
         Print("start");
 
-        Hold(level.right, 1.5f);
+        level.Hold(level.right, 1.5f);
         Print("walked right to the coin");
 
         level.controller.salto();
@@ -43,13 +35,13 @@ public static class Program
         level.Run(1.5f);
         Print("landed");
 
-        Hold(level.right, 2.3f);
+        level.Hold(level.right, 2.3f);
         Print("ran over the ammo box");
         level.Run(0.6f);
-        Hold(level.left, 0.6f);
+        level.Hold(level.left, 0.6f);
         Print("back for the ammo");
 
-        Hold(level.right, 0.05f);
+        level.Hold(level.right, 0.05f);
         level.controller.PlayerShooting();
         level.Run(0.1f);
         Print("shot");
@@ -59,16 +51,23 @@ public static class Program
         System.Console.WriteLine(shot && !shot.GetComponent<SpriteRenderer>().enabled ? "the bullet burst on the walker, now at " + level.enemy.transform.position : "the bullet missed: it is at " + (shot ? shot.transform.position.ToString() : "gone") + ", the walker at " + level.enemy.transform.position);
 
         // Runs at the walker, jumps when close and steers onto it from above.
-        Hold(level.right, 0.02f);
+        level.Hold(level.right, 0.02f);
         while (level.enemy && level.enemy.transform.position.x - level.player.transform.position.x > 3f)
         {
-            Hold(level.right, 0.02f);
+            level.Hold(level.right, 0.02f);
         }
         level.controller.salto();
         for (int i = 0; i < 150 && level.enemy; i++)
         {
             float dx = level.enemy.transform.position.x - level.player.transform.position.x;
-            Hold(dx > 0.1f ? level.right : dx < -0.1f ? level.left : null, 0.02f);
+            if (System.Math.Abs(dx) > 0.1f)
+            {
+                level.Hold(dx > 0 ? level.right : level.left, 0.02f);
+            }
+            else
+            {
+                level.Step();
+            }
         }
         System.Console.WriteLine(level.enemy ? "the walker is still there at " + level.enemy.transform.position : "stomped the walker");
         level.Run(1.5f);

@@ -35,17 +35,12 @@ namespace UnityEngine
             all.Add(this);
         }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
         public bool activeSelf
         {
             get { return active; }
         }
 
-        public bool activeInHierarchy
+        internal bool activeInHierarchy
         {
             get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }

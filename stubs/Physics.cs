@@ -15,7 +15,6 @@ namespace UnityEngine
     public enum RigidbodyConstraints2D
     {
         None = 0,
-        FreezePositionX = 1,
         FreezePositionY = 2
     }
 
@@ -92,7 +91,7 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        public static Vector2 gravity = new Vector2(0, -9.81f);
+        internal static Vector2 gravity = new Vector2(0, -9.81f);
         internal static readonly HashSet<(Collider2D, Collider2D)> ignored = new HashSet<(Collider2D, Collider2D)>();
 
         public static void IgnoreCollision(Collider2D collider1, Collider2D collider2)

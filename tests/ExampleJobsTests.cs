@@ -10,10 +10,10 @@ public class ExampleJobsTests : GameTest
     public void OnScreenButtonsWalkAndTurnThePlayer()
     {
         player.GetComponent<Rigidbody2D>().gravityScale = 0;
-        Hold(level.right, 1f);
+        level.Hold(level.right, 1f);
         Assert.Equal(2f, player.transform.position.x, 1);
         Assert.Equal(1f, player.transform.localScale.x);
-        Hold(level.left, 0.5f);
+        level.Hold(level.left, 0.5f);
         Assert.Equal(1f, player.transform.position.x, 1);
         Assert.Equal(-1f, player.transform.localScale.x);
     }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 // The engine stand-in keeps its state in statics, so tests run one at a time.
@@ -77,12 +76,5 @@ public abstract class GameTest
     protected static int Count(string tag)
     {
         return GameObject.FindGameObjectsWithTag(tag).Length;
-    }
-
-    protected void Hold(ElementoInteractivo button, float seconds)
-    {
-        button.OnPointerDown(new PointerEventData());
-        Engine.Run(seconds);
-        button.OnPointerUp(new PointerEventData());
     }
 }

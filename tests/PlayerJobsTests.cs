@@ -64,7 +64,7 @@ public class PlayerJobsTests : GameTest
 
         level.controller.EnemyKnockBack(1f);
         Assert.True(player.GetComponent<Rigidbody2D>().velocity.x < 0);
-        Hold(level.right, 0.5f);
+        level.Hold(level.right, 0.5f);
         Assert.True(player.transform.position.x < 0);
         Assert.True(level.playerChild.GetComponent<Animator>().GetBool("Hit"));
         Engine.Run(0.4f);
