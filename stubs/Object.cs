@@ -133,10 +133,5 @@ namespace UnityEngine
         {
             return GameObject.Live().SelectMany(g => g.components).OfType<T>().FirstOrDefault();
         }
-
-        public override string ToString()
-        {
-            return name;
-        }
     }
 }
