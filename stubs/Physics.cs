@@ -25,9 +25,25 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public RigidbodyType2D bodyType;
+        RigidbodyType2D type;
         public float gravityScale = 1f;
         public RigidbodyConstraints2D constraints;
+
+        /// <summary>
+        /// A body made Static loses its velocity.
+        /// </summary>
+        public RigidbodyType2D bodyType
+        {
+            get { return type; }
+            set
+            {
+                type = value;
+                if (value == RigidbodyType2D.Static)
+                {
+                    velocity = new Vector2(0, 0);
+                }
+            }
+        }
 
         public bool isKinematic
         {

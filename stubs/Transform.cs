@@ -10,7 +10,8 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// A child keeps its offset from its parent, so it rides along when the parent moves.
+    /// A child keeps its offset from its parent, scaled by the parent's scale, so it rides along
+    /// when the parent moves and stays in front of it when the parent turns.
     /// </summary>
     public class Transform : Component
     {
@@ -23,8 +24,28 @@ namespace UnityEngine
 
         public Vector3 position
         {
-            get { return parentT == null ? localPosition : parentT.position + localPosition; }
-            set { localPosition = parentT == null ? value : value - parentT.position; }
+            get { return parentT == null ? localPosition : parentT.position + Scale(localPosition, parentT.lossyScale); }
+            set
+            {
+                if (parentT == null)
+                {
+                    localPosition = value;
+                    return;
+                }
+                Vector3 s = parentT.lossyScale;
+                Vector3 d = value - parentT.position;
+                localPosition = new Vector3(d.x / s.x, d.y / s.y, d.z / s.z);
+            }
+        }
+
+        Vector3 lossyScale
+        {
+            get { return parentT == null ? localScale : Scale(localScale, parentT.lossyScale); }
+        }
+
+        static Vector3 Scale(Vector3 a, Vector3 b)
+        {
+            return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
         }
 
         /// <summary>

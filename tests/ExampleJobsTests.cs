@@ -59,6 +59,12 @@ public class ExampleJobsTests : GameTest
         Assert.True(bullet.transform.position.x > 1.5f);
         Assert.True(bullet.transform.rotation.eulerAngles.z < 0);
         Assert.Equal(1, Lanzamiento.damage);
+        player.GetComponent<Rigidbody2D>().gravityScale = 0;
+        level.Hold(level.left, 0.2f);
+        level.controller.PlayerShooting();
+        Engine.Frame();
+        bullet = GameObject.FindGameObjectsWithTag("Bullet")[1];
+        Assert.True(bullet.transform.position.x < player.transform.position.x);
     }
 
     [Fact]

@@ -38,7 +38,8 @@ public class LevelObjectsTests : GameTest
         Engine.Run(0.9f);
         Assert.Equal(RigidbodyType2D.Static, body.bodyType);
         Engine.Run(0.3f);
-        Assert.True(rock.transform.position.y < 3);
+        float firstFall = rock.transform.position.y;
+        Assert.True(firstFall < 3);
         Engine.Collide(rock, level.ground, "Stay");
         Assert.Equal(1, Count("RockDestroy"));
         Assert.False(rock.GetComponent<SpriteRenderer>().enabled);
@@ -47,6 +48,10 @@ public class LevelObjectsTests : GameTest
         Assert.Equal(3f, rock.transform.position.y);
         Assert.Equal(RigidbodyType2D.Static, body.bodyType);
         Assert.True(rock.GetComponent<SpriteRenderer>().enabled);
+        player.transform.position = new Vector3(0, 4, 0);
+        Engine.Collide(rock, player, "Stay");
+        Engine.Run(1.2f);
+        Assert.Equal(firstFall, rock.transform.position.y, 1);
     }
 
     [Fact]
