@@ -81,9 +81,7 @@ public class CicloScript : MonoBehaviour
             if (enemyHealth <= 0)
             {
                 Destroy(gameObject);
-                // scoreValue is reset to 10 inside the sum, so the reward is always 10 whatever
-                // the Inspector says.
-                scoreManager.score = scoreManager.score + (scoreValue = 10);
+                scoreManager.score = scoreManager.score + scoreValue;
                 Destroy(healthB);
             }
         }

@@ -119,8 +119,7 @@ public class CicloScrpit2 : MonoBehaviour
                 // Rock is destroyed with the boss so its attack ends at death.
                 Destroy(Rock);
                 Destroy(gameObject);
-                // Always adds 10, as scoreValue is overwritten in place.
-                scoreManager.score = scoreManager.score + (scoreValue = 10);
+                scoreManager.score = scoreManager.score + scoreValue;
             }
         }
         if (coll.gameObject.tag == "Player")
@@ -138,7 +137,7 @@ public class CicloScrpit2 : MonoBehaviour
                     Destroy(healthB);
                     Destroy(Rock);
                     Destroy(gameObject);
-                    scoreManager.score = scoreManager.score + (scoreValue = 10);
+                    scoreManager.score = scoreManager.score + scoreValue;
                 }
             }
             else

@@ -142,7 +142,7 @@ public class DragoEnemy : MonoBehaviour
                 Destroy(healthB);
                 Destroy(Rock);
                 Destroy(gameObject);
-                scoreManager.score = scoreManager.score + (scoreValue = 10);
+                scoreManager.score = scoreManager.score + scoreValue;
             }
         }
         if (coll.gameObject.tag == "Player")
@@ -159,7 +159,7 @@ public class DragoEnemy : MonoBehaviour
                     Destroy(healthB);
                     Destroy(Rock);
                     Destroy(gameObject);
-                    scoreManager.score = scoreManager.score + (scoreValue = 10);
+                    scoreManager.score = scoreManager.score + scoreValue;
                 }
             }
             else

@@ -61,7 +61,7 @@ public class EnemyController : MonoBehaviour
                 AudioSource.PlayClipAtPoint(SmashAudio, Camera.main.transform.position, 0.3f);
                 coll.SendMessage("EnemyJump");
                 Destroy(gameObject);
-                scoreManager.score = scoreManager.score + (scoreValue = 10);
+                scoreManager.score = scoreManager.score + scoreValue;
             }
             else
             {

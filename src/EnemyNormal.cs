@@ -119,7 +119,7 @@ public class EnemyNormal : MonoBehaviour
         {
             enemyHealth -= Lanzamiento.damage;
 
-            if (enemyHealth <= 0)
+            if (enemyHealth <= 0 && !enemyDead)
             {
 		AudioSource.PlayClipAtPoint(SmashAudio, Camera.main.transform.position , 0.3F);
                 enemyDead = true;

@@ -81,9 +81,7 @@ public class PlantEnemy : MonoBehaviour
                 // The explosion is spawned after Destroy is requested; this works because Destroy
                 // takes effect at the end of the frame and transform is still readable.
                 Instantiate(explosion, transform.position, transform.rotation);
-                // Assigns 10 to scoreValue before adding it, so the inspector value is replaced
-                // and each kill always scores 10.
-                scoreManager.score += scoreValue = 10;
+                scoreManager.score += scoreValue;
 			}
 		} if (coll.tag == "Player") {
             anim.SetBool("Atack", true);

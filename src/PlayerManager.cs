@@ -178,12 +178,13 @@ public class PlayerManager : MonoBehaviour
             return;
 
         GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
-        // Creates a new 1x1 texture on every OnGUI call while fading, and never frees it.
+        // Creates a new 1x1 texture on every OnGUI call while fading, and frees it once drawn.
         Texture2D texture = new Texture2D(1, 1);
         texture.SetPixel(0, 0, Color.black);
         texture.Apply();
 
         GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texture);
+        Destroy(texture);
 
         if (isFadeIn)
             alpha = Mathf.Lerp(alpha, 1.1f, fadeTime * Time.deltaTime);

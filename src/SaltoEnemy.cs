@@ -86,9 +86,7 @@ public class SaltoEnemy : MonoBehaviour
                 AudioSource.PlayClipAtPoint(SmashAudio, Camera.main.transform.position, 0.3f);
 				Instantiate(DeathMons, transform.position, transform.rotation);
                 Destroy (gameObject);
-                // Sets scoreValue to 10 before adding it, so the score is always 10 whatever the
-                // inspector value is.
-                scoreManager.score += scoreValue = 10;
+                scoreManager.score += scoreValue;
 			}
 		} if (coll.gameObject.tag == "Player") {
             // A stomp counts only when the player is above the enemy's y plus yOffset, and at most
@@ -101,7 +99,7 @@ public class SaltoEnemy : MonoBehaviour
                 if(enemyHealth <= 0) {
                     Instantiate(DeathMons, transform.position, transform.rotation);
                     Destroy(gameObject);
-                    scoreManager.score += scoreValue = 10;
+                    scoreManager.score += scoreValue;
                 }
             } else {
                 // A side contact both knocks the player back and takes health below.

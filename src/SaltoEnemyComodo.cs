@@ -128,8 +128,7 @@ public class SaltoEnemyComodo : MonoBehaviour
             {
                 AudioSource.PlayClipAtPoint(SmashAudio, Camera.main.transform.position, 0.3f);
                 Destroy(gameObject);
-                // scoreValue is reset to 10 before being added, so each kill awards 10.
-                scoreManager.score += scoreValue= 10;
+                scoreManager.score += scoreValue;
 
             }
         }
@@ -145,7 +144,7 @@ public class SaltoEnemyComodo : MonoBehaviour
                 if (enemyHealth <= 0)
                 {
                     Destroy(gameObject);
-                    scoreManager.score += scoreValue = 10;
+                    scoreManager.score += scoreValue;
 
                 }
 

@@ -70,6 +70,8 @@ public class EnemyJobsTests : GameTest
         }
         Shoot(normal);
         Shoot(normal);
+        // A bullet into the dying body scores nothing more.
+        Shoot(normal);
         Shoot(mt);
         Assert.True(normal.GetComponent<Animator>().GetBool("isDead"));
         Assert.Equal(0, normal.GetComponent<EnemyManager>().DamageMon);
@@ -107,7 +109,7 @@ public class EnemyJobsTests : GameTest
     }
 
     [Fact]
-    public void PlantFacesThePlayerInSightAndAlwaysScoresTen()
+    public void PlantFacesThePlayerInSightAndScoresItsValue()
     {
         PlantEnemy plant = Enemy<PlantEnemy>(2);
         plant.visionRadio = 3;
@@ -120,7 +122,7 @@ public class EnemyJobsTests : GameTest
         Assert.Equal(2f, plant.transform.position.x);
         Shoot(plant);
         Assert.Equal(1, Count("Boom"));
-        Assert.Equal(10, level.purse.score);
+        Assert.Equal(5, level.purse.score);
     }
 
     [Fact]
