@@ -31,7 +31,6 @@ public class PlayerManager : MonoBehaviour
     public AudioClip CoinSound;
     public AudioClip DeathSound;
     public AudioClip WaterSound;
-    private GameObject PlayerChild;
 
 
 
@@ -47,7 +46,6 @@ public class PlayerManager : MonoBehaviour
         HPP = playerChild.GetComponent<HealthManager>().HP;
         Vida = playerChild.GetComponent<HealthManager>().vida;
         spawn = GameObject.FindGameObjectWithTag("Spawn");
-        PlayerChild = GameObject.FindGameObjectWithTag("playerchild");
     }
 
     // Update is called once per frame
@@ -89,7 +87,7 @@ public class PlayerManager : MonoBehaviour
         if (other.tag == "Water")
         {
             AudioSource.PlayClipAtPoint(WaterSound, Camera.main.transform.position, 0.3f);
-            PlayerChild.GetComponent<Animator>().SetBool("isDeath", true);
+            playerChild.GetComponent<Animator>().SetBool("isDeath", true);
             GetComponent<PlayerController>().enabled = false;
             FadeIn();
             yield return new WaitForSeconds(fadeTime);
@@ -98,7 +96,7 @@ public class PlayerManager : MonoBehaviour
             HPP = 0;
             transform.position = spawn.transform.position;
             FadeOut();
-            PlayerChild.GetComponent<Animator>().SetBool("isDeath", false);
+            playerChild.GetComponent<Animator>().SetBool("isDeath", false);
             GetComponent<PlayerController>().enabled = true;
         }
 
@@ -108,7 +106,7 @@ public class PlayerManager : MonoBehaviour
             // Refilled before the wait so the game-over check below, run after the wait, can't
             // also trigger on the same death.
             HPP += playerChild.GetComponent<HealthManager>().HP; 
-            PlayerChild.GetComponent<Animator>().SetBool("isDeath", true);
+            playerChild.GetComponent<Animator>().SetBool("isDeath", true);
             FadeIn();
             yield return new WaitForSeconds(fadeTime);
             // Reset then refilled so health ends at exactly full instead of gaining twice.
@@ -118,7 +116,7 @@ public class PlayerManager : MonoBehaviour
             transform.position = spawn.transform.position;
             FadeOut();
             HPP += playerChild.GetComponent<HealthManager>().HP;
-            PlayerChild.GetComponent<Animator>().SetBool("isDeath", false);
+            playerChild.GetComponent<Animator>().SetBool("isDeath", false);
         }
         if (Vida <= 1 && HPP <= 0)
         {
@@ -133,7 +131,7 @@ public class PlayerManager : MonoBehaviour
             // Pausing with timeScale 0 also stops the fade and WaitForSeconds; whatever restarts
             // the game has to reset it.
             Time.timeScale = 0;
-            PlayerChild.GetComponent<Animator>().SetBool("isDeath",true);
+            playerChild.GetComponent<Animator>().SetBool("isDeath",true);
         
         }
         if (other.tag == "Coin") {
