@@ -28,10 +28,9 @@ public class Block : MonoBehaviour
         // Layer 0 is Unity's Default layer; only bodies on it can trigger the fall.
         if(other.gameObject.layer == 0)
         {
-            float yOff = yOffS;
             // Fall is scheduled only when the other body is higher than this block's y plus yOffS,
             // i.e. resting on top.
-            if(transform.position.y + yOff < other.transform.position.y)
+            if(transform.position.y + yOffS < other.transform.position.y)
             {
                 Invoke("invokeFall", Fall);
             }
