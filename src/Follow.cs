@@ -144,11 +144,11 @@ public class Follow : MonoBehaviour
 
         if (coll.gameObject.tag == "Player")
         {
-            float test = 1f;
+            float offset = 1f;
 
             // Counts as a stomp only if the player is over 1 unit above the boss centre and the
             // rateAtack cooldown has passed; any other contact hurts the player.
-            if (transform.position.y + test < coll.transform.position.y && Time.time > nextAtack)
+            if (transform.position.y + offset < coll.transform.position.y && Time.time > nextAtack)
             {
                 nextAtack = Time.time + rateAtack;
                 coll.SendMessage("EnemyJump");

@@ -28,10 +28,10 @@ public class JumpHealth : MonoBehaviour
     {
         if (coll.gameObject.tag == "Player")
         {
-            float test = 1f;
+            float offset = 1f;
 
             // The player must be more than 1 unit above this object's centre to count as a stomp.
-            if (transform.position.y + test < coll.transform.position.y)
+            if (transform.position.y + offset < coll.transform.position.y)
             {
                 coll.gameObject.SendMessage("EnemyJump");
                 HP.GetComponent<Tyranosaur>().enemyHealth -= Daño;
